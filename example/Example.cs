@@ -48,8 +48,7 @@ public static class Example
 		foreach (var marker in walk.waypoints)
 		{
 			Engine.Frame(2);
-			// The route has no wrap: its last marker is not handed in.
-			if (marker != walk.waypoints[^1]) Engine.Trigger(walk, marker);
+			Engine.Trigger(walk, marker);
 			Console.WriteLine($"walker at {walk.transform.position}: waypoint {walk.currentWaypoint}, heading {walk.transform.forward}");
 		}
 		Console.WriteLine($"colours: {string.Join(", ", paint.gameObject.GetComponents<Renderer>().SelectMany(r => r.materials).Select(m => m.color))}");

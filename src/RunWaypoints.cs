@@ -23,7 +23,7 @@ public class RunWaypoints : MonoBehaviour {
 		if(col.gameObject.CompareTag ("waypoint") && reachedWaypoint == false)
 		{
 			reachedWaypoint = true;
-			currentWaypoint ++;
+			currentWaypoint = (currentWaypoint + 1) % waypoints.Length;
 			transform.LookAt(waypoints[currentWaypoint]);
 			// Until ResetBool clears the flag a second later, further waypoint triggers are
 			// ignored, so one marker advances the route only once.

@@ -49,7 +49,7 @@ public class ScriptsTest
 	}
 
 	[Fact]
-	public void WalkerMovesTurnsAtAWaypointAndIgnoresTheNextForASecond()
+	public void WalkerMovesTurnsAtAWaypointAndIgnoresTheNextForASecondAndWraps()
 	{
 		var (_, _, _, circles, walk) = Example.Build();
 		Engine.Frame(2);
@@ -61,6 +61,8 @@ public class ScriptsTest
 		Engine.Trigger(walk, circles.waypoint[1].transform);
 		Assert.Equal((1, new Vector3(1, 0, 0)), (walk.currentWaypoint, walk.transform.forward));
 		Engine.Trigger(walk, walk.waypoints[1]);
-		Assert.Equal(2, walk.currentWaypoint);
+		Engine.Frame(1);
+		Engine.Trigger(walk, walk.waypoints[2]);
+		Assert.Equal(0, walk.currentWaypoint);
 	}
 }
